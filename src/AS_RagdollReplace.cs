@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class AS_RagdollReplace : MonoBehaviour
+{
+	public GameObject LootAtObject;
+	void Start () {
+
+		// Falls back to this hierarchy's root when nothing is assigned in the Inspector.
+		if (LootAtObject == null)
+			LootAtObject = transform.root.gameObject;
+	}
+	
+}

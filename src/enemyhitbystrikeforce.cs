@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class enemyhitbystrikeforce : MonoBehaviour
+{
+    public GameObject bloodsheed;
+    public float health = 100;
+
+
+    /// <summary>
+    /// Each hit takes 20, so the default 100 health falls after five hits.
+    /// </summary>
+    public void sf_bulletHit(Vector3 hitposition, Transform t)
+    {
+        health -= 20;
+        // Hits after death still subtract and rerun this block, and need the AI and Entity
+        // children, which the first death already removed.
+        if (health <= 0)
+        {
+            animation.Play("Die_knocked_backward");
+            transform.position += t.forward * 5;
+            Destroy(gameObject.GetComponent<BoxCollider>());
+            transform.FindChild("AI").gameObject.SetActive(false);
+            Destroy(transform.FindChild("Entity").gameObject);
+            updateStatus();
+        }
+        Instantiate(bloodsheed, hitposition, Quaternion.identity);
+    }
+
+
+
+
+    //Status of enemy
+    void updateStatus()
+    {
+        Gamemanager.TotalEnemyKilled++;
+        Gamemanager.enemynemyKilled++;
+        GameObject.FindWithTag("enemykilled").GetComponent<dfLabel>().Text = Gamemanager.enemynemyKilled + "/" + Gamemanager.totalenemyinlevel; 
+        // In scene 1 the last kill loads the next scene at once.
+        if (Gamemanager.enemynemyKilled>=Gamemanager.totalenemyinlevel&&Application.loadedLevel==1)
+        {
+                Application.LoadLevel(Application.loadedLevel + 1);
+        }
+    }
+
+}

@@ -1,0 +1,67 @@
+using UnityEngine;
+
+/// <summary>
+/// Walks a NavMeshAgent through petrolPoints in order, idling five seconds at each and looping back
+/// to the first; at least one point is needed.
+/// </summary>
+public class soildernev : MonoBehaviour {
+	public GameObject[] petrolPoints;
+	private int petrolPointIndex;
+	NavMeshAgent meshAgent;
+	private bool w8forsecond;
+	float w8seconds;
+	public AnimationClip walk;
+	public AnimationClip idle;
+	// Use this for initialization
+	void Start () {
+		meshAgent=GetComponent<NavMeshAgent>();
+		meshAgent.destination=petrolPoints[petrolPointIndex].transform.position;
+		GetComponent<Animation>().clip=walk;
+		animation.Play();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Within one unit counts as arrived; the idle clip is set and replayed every frame while
+		// waiting.
+		if(Vector3.Distance(petrolPoints[petrolPointIndex].transform.position,transform.position)<1)
+		{
+			GetComponent<Animation>().clip=idle;
+			animation.Play();
+			w8seconds+=Time.deltaTime;
+
+			if(w8seconds>5)
+			{
+				w8seconds=0;
+				petrolPointIndex++;
+				if(petrolPointIndex>=petrolPoints.Length)
+				{
+					petrolPointIndex=0;
+				}
+				meshAgent.destination=petrolPoints[petrolPointIndex].transform.position;
+			}
+
+
+		}
+
+		else
+		{
+			GetComponent<Animation>().clip=walk;
+			animation.Play();
+			}
+	}
+
+	/// <summary>
+	/// Removing Animation and NavMeshAgent lets physics alone move the non-kinematic bodies.
+	/// </summary>
+	public void enableragdoll()
+	{
+		Destroy(GetComponent<Animation>());
+		Destroy(GetComponent<NavMeshAgent>());
+		Rigidbody[] bodies=gameObject.GetComponentsInChildren<Rigidbody>();
+		foreach(Rigidbody body in bodies)
+		{
+			body.isKinematic=false;
+		}
+	}
+}

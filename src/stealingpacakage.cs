@@ -1,0 +1,99 @@
+using UnityEngine;
+
+/// <summary>
+/// Removes the member named sforce1 or sforce2, wakes the extra enemies, and after stealingtime
+/// drops s1 or s2 where its steam stood.
+/// </summary>
+public class stealingpacakage : MonoBehaviour {
+
+	public GameObject steam1;
+	public GameObject steam2;
+	public bool flag1;
+	public bool flag2;
+	public float stealingtime;
+	public GameObject s1;
+	public GameObject s2;
+	private Vector3 s1p;
+	private Vector3 s2p;
+	public GameObject[] newenemies;
+	public GameObject[] newpositions;
+	public dfButton btn1;
+	public dfButton btn2;
+	private float timer;
+	private bool check;
+	void OnTriggerEnter(Collider obj)
+	{
+		// Each flag lets a member be taken only once; only sforce2 adds five to the enemy total.
+		if(obj.name=="sforce2"&&!flag2)
+		{
+			Gamemanager.totalenemyinlevel+=5;
+			GameObject.FindWithTag("enemykilled").GetComponent<dfLabel>().Text=Gamemanager.enemynemyKilled+"/"+Gamemanager.totalenemyinlevel;
+			btn2.GetComponent<dfFollowObject>().GetComponent<dfButton>().IsVisible=false;
+			btn2.GetComponent<dfFollowObject>().enabled=false;
+			Destroy(obj.gameObject);
+			// The position is stored now because the drop happens later in Update.
+			s2p=steam2.transform.position;
+			flag2=true;
+			check=true;
+			enableAlla();
+		}
+
+
+		if(obj.name=="sforce1"&&!flag1)
+		{
+			btn1.GetComponent<dfFollowObject>().GetComponent<dfButton>().IsVisible=false;
+			btn1.GetComponent<dfFollowObject>().enabled=false;
+			Destroy(obj.gameObject);
+			flag1=true;
+			s1p=steam1.transform.position;
+			enableAlla();
+			check=true;
+		}
+	}
+
+	private void enableAlla()
+	{
+		// newpositions is read by the same index, so it needs at least newenemies.Length entries.
+		for(int i=0;i<newenemies.Length;i++)
+		{
+			newenemies[i].SetActive(true);
+			newpositions[i].SetActive(true);
+		}
+	}
+
+
+
+
+	void Update()
+	{
+		if(check)
+		{
+			timer+=Time.deltaTime;
+			if(timer>=stealingtime)
+			{
+				if(flag1)
+				{
+					GameObject s1pointdrop=Instantiate(s1,s1p,Quaternion.identity)as GameObject;
+					// The dropped prefab needs a child named pointer for the button to follow
+					// again.
+					btn1.GetComponent<dfFollowObject>().attach=s1pointdrop.transform.FindChild("pointer").gameObject;
+					btn1.GetComponent<dfFollowObject>().GetComponent<dfButton>().IsVisible=true;
+					btn1.GetComponent<dfFollowObject>().enabled=true;
+					check=false;
+				}
+
+
+				if(flag2)
+				{
+					GameObject s2pointdrop=Instantiate(s2,s2p,Quaternion.identity)as GameObject;
+					btn2.GetComponent<dfFollowObject>().attach=s2pointdrop.transform.FindChild("pointer").gameObject;
+					btn2.GetComponent<dfFollowObject>().GetComponent<dfButton>().IsVisible=true;
+					btn2.GetComponent<dfFollowObject>().enabled=true;
+					check=false;
+				}
+
+			}
+		}
+		
+		}
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class strikeforcefire : MonoBehaviour {
+
+	private GameObject firingposition;
+	private GameObject muzzel;
+
+	// Use this for initialization
+	void Start () {
+			muzzel=Resources.Load("SniperMuzzleFire") as GameObject;
+			firingposition=getfirigposition(this.gameObject);
+	}
+
+	public GameObject getfirigposition(GameObject obj)
+	{
+		// GetComponentsInChildren includes the object itself; the first match by name wins, null
+		// if none.
+		Transform[] children=obj.transform.GetComponentsInChildren<Transform>();
+		foreach(Transform t in children)
+		{
+			if(t.name=="Firingposition")
+			{
+				return t.gameObject;
+			}
+		}
+		return null;
+	}
+
+	public void bulletFire(GameObject muzzel,GameObject firpos)
+	{
+			GameObject muzzelFlash=(GameObject)Instantiate(muzzel,firpos.transform.position,firpos.transform.rotation);
+			// The ray starts two units below the firing point and follows the root's forward, not
+			// the muzzle's.
+			Debug.DrawRay(new Vector3(firpos.transform.position.x,firpos.transform.position.y-2,firpos.transform.position.z),firpos.transform.root.forward *200,Color.red);
+
+
+		RaycastHit hit;
+		if(Physics.Raycast(new Vector3(firpos.transform.position.x,firpos.transform.position.y-2,firpos.transform.position.z),firpos.transform.root.forward,out hit))
+		{
+			// The tag is read from the root, but the collider hit must carry enemyhitbystrikeforce
+			// itself.
+			if(hit.transform.root.tag=="Enemy")
+			{
+				hit.transform.GetComponent<enemyhitbystrikeforce>().sf_bulletHit(hit.point,this.transform);
+			}
+		}
+	}
+
+
+	public void Fire()
+	{
+		bulletFire(muzzel,firingposition);
+	}
+}
