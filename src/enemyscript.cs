@@ -79,7 +79,7 @@ public class enemyscript : MonoBehaviour
                         // In scene 3 the shove is 10 units; when either stealingpacakage flag is
                         // set it goes away from the player instead of along the enemy's facing.
                         if (roomdoor.GetComponent<stealingpacakage>().flag1 || roomdoor.GetComponent<stealingpacakage>().flag2)
-                            transform.position -= player.transform.forward * 10;
+                            transform.position += player.transform.forward * 10;
                         else
                             transform.position += transform.forward * 10;
                     }
@@ -92,7 +92,7 @@ public class enemyscript : MonoBehaviour
                     if (Application.loadedLevel == 3)
                     {
                         if (roomdoor.GetComponent<stealingpacakage>().flag1 || roomdoor.GetComponent<stealingpacakage>().flag2)
-                            transform.position -= player.transform.forward * 10;
+                            transform.position += player.transform.forward * 10;
                         else
                             transform.position -= transform.forward * 10;
                     }
