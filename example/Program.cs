@@ -21,7 +21,7 @@ Tap("mission1");
 Console.WriteLine($"Brief of mission {Gamemanager.currenelevel}: picture 1 shown {Scenes.Get<dfControl>("pic1").IsVisible}, brief 1 shown {Scenes.Get<dfControl>("brif1").IsVisible}, picture 2 shown {Scenes.Get<dfControl>("pic2").IsVisible}");
 Tap("playmainmenu");
 string shown = "";
-while (Application.loadedLevel == 0)
+for (int frame = 0; frame < 100 && Application.loadedLevel == 0; frame++)
 {
     Host.Frame();
     string now = Application.loadedLevel == 0 ? Scenes.Get<dfLabel>("loadinglabel").Text : shown;
@@ -35,13 +35,14 @@ for (int i = 0; i < 3; i++)
 {
     player.rotation = Quaternion.Euler(0, 30 * i, 0);
     Host.Frame();
-    Console.Write($"Turned to {30 * i} degrees: range {Scenes.Get<dfLabel>("distance").Text}; Fire: ");
+    Console.WriteLine($"Turned to {30 * i} degrees: range {Scenes.Get<dfLabel>("distance").Text}");
     Tap("Fire");
     Host.Frame();
-    Console.WriteLine($"kills {Scenes.Get<dfLabel>("enemykilled").Text}, time left {Scenes.Get<dfLabel>("timer").Text}");
+    Console.WriteLine($"Fire: kills {Scenes.Get<dfLabel>("enemykilled").Text}, time left {Scenes.Get<dfLabel>("timer").Text}");
 }
 Host.Frame(1);
 Console.WriteLine($"Level complete shown: {Scenes.Get<dfPanel>("levelcompletepanel").IsVisible}, HUD shown: {Scenes.Get<dfPanel>("hud").IsVisible}, input on: {player.GetComponent<FPSInputController>().enabled}");
 Console.WriteLine($"Saved mission1 = {PlayerPrefs.GetInt("mission1")}, enemies left: {GameObject.FindGameObjectsWithTag("Enemy").Length}");
+return Gamemanager.LEVELCOMPLETE ? 0 : 1;
 
 static void Tap(string name) => Scenes.Tap(name);
