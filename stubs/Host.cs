@@ -74,7 +74,7 @@ namespace UnityEngine
                 b.Call("Start");
             }
             foreach (Behaviour b in Running().Where(b => b.started).ToArray())
-                if (b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) b.Tick();
+                if (Live(b)) b.Tick();
             foreach (Routine r in routines.ToArray())
                 if (r.frame < frameCount && Ready(r)) Resume(r);
             foreach (var d in destroys.Where(d => d.at <= Time.time).ToArray())
@@ -90,8 +90,10 @@ namespace UnityEngine
             }
         }
 
-        static IEnumerable<Behaviour> Running() =>
-            objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Behaviour>().Where(b => b.enabled && !b.destroyed);
+        static IEnumerable<Behaviour> Running() => Object.FindObjectsOfType<Behaviour>().Where(Live);
+
+        /// <summary>Enabled, not destroyed, on an active object: asked again before each Update, since scripts change it mid-frame.</summary>
+        static bool Live(Behaviour b) => b.enabled && !b.destroyed && b.gameObject.activeInHierarchy;
 
         static bool Ready(Routine r) => r.owner && (r.wait is WaitForSeconds ? Time.time >= r.resumeAt : !(r.wait is AsyncOperation op) || op.isDone);
 
