@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 
 // The host's part of a run: the scenes registered as the build lists them, the menu loaded, then a player's
-// taps from the first start to mission 1 complete, printing what the scripts show after each step.
+// taps from the first start to mission 1 complete, printing what the scripts show after each step and ending
+// on the unlock that the win saves.
 Host.Register(0, Scenes.Menu);
 Host.Register(1, () => Scenes.Mission(1));
 PlayerPrefs.DeleteAll();
@@ -42,7 +43,7 @@ for (int i = 0; i < 3; i++)
 }
 Host.Frame(1);
 Console.WriteLine($"Level complete shown: {Scenes.Get<dfPanel>("levelcompletepanel").IsVisible}, HUD shown: {Scenes.Get<dfPanel>("hud").IsVisible}, input on: {player.GetComponent<FPSInputController>().enabled}");
-Console.WriteLine($"Saved mission1 = {PlayerPrefs.GetInt("mission1")}, enemies left: {GameObject.FindGameObjectsWithTag("Enemy").Length}");
-return Gamemanager.LEVELCOMPLETE ? 0 : 1;
+Console.WriteLine($"Enemies left: {GameObject.FindGameObjectsWithTag("Enemy").Length}, saved mission2 = {PlayerPrefs.GetInt("mission2")}");
+return Gamemanager.LEVELCOMPLETE && PlayerPrefs.GetInt("mission2") == 1 ? 0 : 1;
 
 static void Tap(string name) => Scenes.Tap(name);

@@ -100,15 +100,13 @@ public class PlayerManager : MonoBehaviour
 
     public void MissionComplete()
     {
-        // The flag written is for the scene just won; the menu reads mission2 to mission4 as
-        // unlocks.
+        // The flag written unlocks the next mission, as the menu reads mission2 to mission4;
+        // mission 4 is the last.
         if (Application.loadedLevel == 1)
-            PlayerPrefs.SetInt("mission1", 1);
-        if (Application.loadedLevel == 2)
             PlayerPrefs.SetInt("mission2", 1);
-        if (Application.loadedLevel == 3)
+        if (Application.loadedLevel == 2)
             PlayerPrefs.SetInt("mission3", 1);
-        if (Application.loadedLevel == 4)
+        if (Application.loadedLevel == 3)
             PlayerPrefs.SetInt("mission4", 1);
 
         levelcompletepanel.IsVisible = true;

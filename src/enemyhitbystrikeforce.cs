@@ -12,9 +12,8 @@ public class enemyhitbystrikeforce : MonoBehaviour
     public void sf_bulletHit(Vector3 hitposition, Transform t)
     {
         health -= 20;
-        // Hits after death still subtract and rerun this block, and need the AI and Entity
-        // children, which the first death already removed.
-        if (health <= 0)
+        // Only the hit that takes health to 0 runs the death; later hits only bleed.
+        if (health <= 0 && health + 20 > 0)
         {
             animation.Play("Die_knocked_backward");
             transform.position += t.forward * 5;

@@ -58,12 +58,11 @@ public class enemyscript : MonoBehaviour
             box.isTrigger = false;
         }
 
-        // The flag keeps a repeated call from counting the same kill twice.
-        if (!flag)
-        {
-            flag = true;
-            updateStatus();
-        }
+        // The flag keeps a repeated call from counting the same kill or running the death twice.
+        if (flag)
+            return;
+        flag = true;
+        updateStatus();
         if (Application.loadedLevel >= 2)
         {
             player = GameObject.FindWithTag("Player");

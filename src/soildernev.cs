@@ -52,10 +52,12 @@ public class soildernev : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Removing Animation and NavMeshAgent lets physics alone move the non-kinematic bodies.
+	/// Removing Animation and NavMeshAgent lets physics alone move the non-kinematic bodies; the
+	/// patrol ends.
 	/// </summary>
 	public void enableragdoll()
 	{
+		enabled=false;
 		Destroy(GetComponent<Animation>());
 		Destroy(GetComponent<NavMeshAgent>());
 		Rigidbody[] bodies=gameObject.GetComponentsInChildren<Rigidbody>();

@@ -19,8 +19,8 @@ public class stealingpacakage : MonoBehaviour {
 	public GameObject[] newpositions;
 	public dfButton btn1;
 	public dfButton btn2;
-	private float timer;
-	private bool check;
+	private float timer1, timer2;
+	private bool check1, check2;
 	void OnTriggerEnter(Collider obj)
 	{
 		// Each flag lets a member be taken only once; only sforce2 adds five to the enemy total.
@@ -34,7 +34,7 @@ public class stealingpacakage : MonoBehaviour {
 			// The position is stored now because the drop happens later in Update.
 			s2p=steam2.transform.position;
 			flag2=true;
-			check=true;
+			check2=true;
 			enableAlla();
 		}
 
@@ -47,7 +47,7 @@ public class stealingpacakage : MonoBehaviour {
 			flag1=true;
 			s1p=steam1.transform.position;
 			enableAlla();
-			check=true;
+			check1=true;
 		}
 	}
 
@@ -66,12 +66,11 @@ public class stealingpacakage : MonoBehaviour {
 
 	void Update()
 	{
-		if(check)
+		// Each package drops stealingtime after its own theft, once.
+		if(check1)
 		{
-			timer+=Time.deltaTime;
-			if(timer>=stealingtime)
-			{
-				if(flag1)
+			timer1+=Time.deltaTime;
+				if(timer1>=stealingtime)
 				{
 					GameObject s1pointdrop=Instantiate(s1,s1p,Quaternion.identity)as GameObject;
 					// The dropped prefab needs a child named pointer for the button to follow
@@ -79,20 +78,20 @@ public class stealingpacakage : MonoBehaviour {
 					btn1.GetComponent<dfFollowObject>().attach=s1pointdrop.transform.FindChild("pointer").gameObject;
 					btn1.GetComponent<dfFollowObject>().GetComponent<dfButton>().IsVisible=true;
 					btn1.GetComponent<dfFollowObject>().enabled=true;
-					check=false;
+					check1=false;
 				}
-
-
-				if(flag2)
+		}
+		if(check2)
+		{
+			timer2+=Time.deltaTime;
+				if(timer2>=stealingtime)
 				{
 					GameObject s2pointdrop=Instantiate(s2,s2p,Quaternion.identity)as GameObject;
 					btn2.GetComponent<dfFollowObject>().attach=s2pointdrop.transform.FindChild("pointer").gameObject;
 					btn2.GetComponent<dfFollowObject>().GetComponent<dfButton>().IsVisible=true;
 					btn2.GetComponent<dfFollowObject>().enabled=true;
-					check=false;
+					check2=false;
 				}
-
-			}
 		}
 		
 		}

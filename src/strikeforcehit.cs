@@ -4,6 +4,7 @@ public class strikeforcehit : MonoBehaviour {
 	public GameObject bloodsheed;
 	public static int forcememberremaining=2;
 	public float health=100;
+	bool dead;
 	// Use this for initialization
 	void Start() {
 		// Every member's Start recounts the scene, so all write the same total.
@@ -12,13 +13,14 @@ public class strikeforcehit : MonoBehaviour {
 
 	public  void strikeforcehitbybullet(Transform t)
 	{
-		// Five hits take 100 health to 0 (20 each); the sixth hit runs the death branch.
+		// Five hits take 100 health to 0 (20 each); the sixth hit runs the death branch, once.
 		if(health>0)
 		{
 			health-=20;
 			Instantiate(bloodsheed,transform.position,Quaternion.identity);
 		}
-		else{
+		else if(!dead){
+			dead=true;
 			forcememberremaining--;
 			if(forcememberremaining<=0 && !Gamemanager.gameover)
 			{

@@ -103,7 +103,7 @@ public class AiTests : SceneTest
         Run(0.2f);
         Assert.True(Get<prisnorscript>("hostage").ai.activeSelf);
         Get<prisnorscript>("hostage").gameObject.SendMessage("OnTriggerEnter", Make("finishingpoint", default).AddComponent<BoxCollider>());
-        Assert.Equal((1, true), (PlayerPrefs.GetInt("mission2"), Shown("levelcompletepanel")));
+        Assert.Equal((1, true), (PlayerPrefs.GetInt("mission3"), Shown("levelcompletepanel")));
     }
 
     [Theory]
@@ -138,10 +138,11 @@ public class AiTests : SceneTest
         for (int i = 0; i < 4; i++) action.Execute(ai);
         Assert.Equal((20f, true), (enemy.health, enemy.transform.FindChild("AI").gameObject.activeSelf));
         Assert.Equal(RAINAction.ActionResult.SUCCESS, action.Execute(ai));
+        action.Execute(ai);
         Assert.True(enemy.GetComponent<Animation>().IsPlaying("Die_knocked_backward"));
         Assert.Equal((-45f, false), (enemy.transform.position.z, enemy.transform.FindChild("AI").gameObject.activeSelf));
         Assert.Equal(mission == 1 ? "4/4" : "1/1", Get<dfLabel>("enemykilled").Text);
-        Assert.Equal(mission == 1 ? 8 : 5, Count("Blood(Clone)"));
+        Assert.Equal(mission == 1 ? 9 : 6, Count("Blood(Clone)"));
         Host.Frame();
         Assert.Equal(mission == 1 ? 2 : 3, Application.loadedLevel);
         if (mission == 3) Assert.Equal((null, null), (enemy.GetComponent<BoxCollider>(), enemy.transform.FindChild("Entity")));
@@ -159,7 +160,7 @@ public class AiTests : SceneTest
         Transform shooter = Make("shooter", default).transform;
         for (int i = 0; i < 5; i++) one.strikeforcehitbybullet(shooter);
         Assert.Equal((0f, 5, 2), (one.health, Count("Blood(Clone)"), strikeforcehit.forcememberremaining));
-        one.strikeforcehitbybullet(shooter);
+        for (int i = 0; i < 2; i++) one.strikeforcehitbybullet(shooter);
         Host.Frame();
         Assert.Equal((1, false, true, 8f), (strikeforcehit.forcememberremaining, Gamemanager.gameover, one.GetComponent<Rigidbody>().isKinematic, one.transform.position.z));
         Assert.True(one.GetComponent<Animation>().IsPlaying("MR_Daying_squat"));
@@ -211,6 +212,10 @@ public class AiTests : SceneTest
         Assert.Equal((5, false), (Gamemanager.totalenemyinlevel, door.btn1.IsVisible));
         Host.Frame();
         Assert.Null(GameObject.Find("sforce1"));
+        Run(2.8f);
+        Assert.Equal(1, Count("package(Clone)"));
+        Run(0.3f);
+        Assert.Equal((2, true, drop.transform.FindChild("pointer").gameObject), (Count("package(Clone)"), door.btn1.IsVisible, door.btn2.GetComponent<dfFollowObject>().attach));
     }
 
     [Fact]
@@ -224,7 +229,7 @@ public class AiTests : SceneTest
         });
         var goal = GameObject.Find("level3ending");
         goal.SendMessage("OnTriggerEnter", Get<BoxCollider>("sforce1"));
-        Assert.Equal((1, true, true), (PlayerPrefs.GetInt("mission3"), Gamemanager.LEVELCOMPLETE, Shown("levelcompletepanel")));
+        Assert.Equal((1, true, true), (PlayerPrefs.GetInt("mission4"), Gamemanager.LEVELCOMPLETE, Shown("levelcompletepanel")));
         goal.SendMessage("OnTriggerEnter", Get<BoxCollider>("sforce2"));
         Host.Frame();
         Assert.Equal((false, true), ((bool)GameObject.Find("sforce1"), (bool)GameObject.Find("sforce2")));

@@ -145,7 +145,7 @@ public class MenuTests : SceneTest
         Tap("options");
         Escape();
         Tap("quitno");
-        Assert.Equal((0f, true), (Time.timeScale, Shown("optionpanel")));
+        Assert.Equal((1f, true), (Time.timeScale, Shown("optionpanel")));
         Assert.Contains("Quit", Output(() => { Escape(); Tap("quityes"); }));
     }
 
@@ -176,6 +176,10 @@ public class MenuTests : SceneTest
         Assert.All(new[] { "restartconfirm", "mainmenuconfirm", "gameoverpanel", "levelcompletepanel", "hud" }, p => Assert.False(Get<dfPanel>(p).IsVisible));
         Tap("quitno");
         Assert.Equal((true, 1f, true), (input.enabled, Time.timeScale, Shown("hud")));
+        Get<dfPanel>("optionpanel").IsVisible = true;
+        Escape();
+        Tap("quitno");
+        Assert.Equal((false, 0f, true), (input.enabled, Time.timeScale, Shown("optionpanel")));
     }
 
     [Fact]

@@ -85,18 +85,21 @@ public class MissionTests : SceneTest
     }
 
     [Fact]
-    public void LastKillOfMissionOneCompletesItOnce()
+    public void LastKillOfMissionOneCompletesItOnceAndUnlocksMissionTwoInTheMenu()
     {
+        Load(0);
         Load(1);
         FireAt(0);
         FireAt(30);
-        Assert.Equal((0, false), (PlayerPrefs.GetInt("mission1"), Gamemanager.LEVELCOMPLETE));
+        Assert.Equal((0, false), (PlayerPrefs.GetInt("mission2"), Gamemanager.LEVELCOMPLETE));
         FireAt(60);
         Assert.Equal("3/3", Kills);
-        Assert.Equal((1, true, false, false), (PlayerPrefs.GetInt("mission1"), Shown("levelcompletepanel"), Shown("hud"), Input.enabled));
+        Assert.Equal((1, true, false, false), (PlayerPrefs.GetInt("mission2"), Shown("levelcompletepanel"), Shown("hud"), Input.enabled));
         Get<dfPanel>("levelcompletepanel").IsVisible = false;
         Host.Frame();
         Assert.False(Get<dfPanel>("levelcompletepanel").IsVisible);
+        Load(0);
+        Assert.True(Get<dfButton>("mission2").IsInteractive);
     }
 
     [Fact]
@@ -154,6 +157,7 @@ public class MissionTests : SceneTest
             head.AddComponent<Hit_Head>().bloodshed = (GameObject)Resources.Load("Blood");
         });
         FireAt(180);
+        Assert.DoesNotContain("Exception", Output(() => Host.Frame()));
         var soldier = GameObject.Find("soldier");
         Assert.Null(soldier.GetComponent<Animation>());
         Assert.Null(soldier.GetComponent<NavMeshAgent>());
@@ -236,6 +240,7 @@ public class MissionTests : SceneTest
         Tap("play");
         FireAt(0);
         FireAt(180);
+        Assert.DoesNotContain("Exception", Output(() => FireAt(0)));
         Transform back = GameObject.Find("back").transform, front = GameObject.Find("front").transform;
         Assert.Equal((30f, -30f), (back.position.z, front.position.z));
         Assert.Null(back.FindChild("Entity"));
@@ -261,7 +266,7 @@ public class MissionTests : SceneTest
         var colonel = GameObject.Find("marine_trooper_LOD0");
         FireAt(180);
         Assert.True(colonel.GetComponent<Animation>().IsPlaying("Dead_2"));
-        Assert.Equal((1, true), (PlayerPrefs.GetInt("mission4"), Shown("levelcompletepanel")));
+        Assert.Equal((0, true), (PlayerPrefs.GetInt("mission4"), Shown("levelcompletepanel")));
 
         Load(4, scene);
         Tap("play");
