@@ -10,6 +10,7 @@ public class Toast {
 	public static void showText(string message,int duration){
 		// Passes message and duration to the Java constructor.
 		AndroidJavaObject javaObject=new AndroidJavaObject("admob.admob",message,duration);
+		javaObject.Dispose();
 		
 
 		

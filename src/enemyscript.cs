@@ -112,7 +112,8 @@ public class enemyscript : MonoBehaviour
                     FindObjectOfType<PlayerManager>().MissionComplete();
                 }
 
-                Destroy(transform.FindChild("AI").gameObject);
+                if (ai)
+                    Destroy(ai);
             }
         }
 

@@ -71,9 +71,9 @@ public class quitingscript : MonoBehaviour {
 			setsetting(quitpanel,false);
 
 
-			// In a mission, going back to options keeps time frozen and player input off; the menu
-			// always restarts time.
-			if(paneltoapear!=optionspanel || Application.loadedLevel==0){
+			// In a mission, going back to options or the briefing keeps time frozen and player input
+			// off; the menu always restarts time.
+			if(paneltoapear!=optionspanel && paneltoapear!=missionbriefpanel || Application.loadedLevel==0){
 
 			Time.timeScale=1;
 			if(Application.loadedLevel!=0)

@@ -121,9 +121,12 @@ namespace UnityEngine
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
 
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         public AndroidJavaObject(string className, params object[] args) =>
             Debug.Log("AndroidJavaObject " + className + "(" + string.Join(", ", args) + ")");
+
+        /// <summary>No Java reference is held here, so there is nothing to release.</summary>
+        public void Dispose() { }
     }
 }

@@ -180,6 +180,10 @@ public class MenuTests : SceneTest
         Escape();
         Tap("quitno");
         Assert.Equal((false, 0f, true), (input.enabled, Time.timeScale, Shown("optionpanel")));
+        Load(2);
+        Escape();
+        Tap("quitno");
+        Assert.Equal((0f, true), (Time.timeScale, Shown("briefpanel")));
     }
 
     [Fact]

@@ -254,6 +254,7 @@ public class MissionTests : SceneTest
         {
             Scenes.Enemy("guard", new Vector3(0, 0, 20), 0);
             var colonel = Scenes.Enemy("marine_trooper_LOD0", new Vector3(0, 0, -20), 0).gameObject;
+            colonel.transform.FindChild("AI").parent = null;
             colonel.SetActive(false);
             GameObject.FindWithTag("Player").GetComponent<PlayerManager>().colonel = colonel;
         };
@@ -266,6 +267,8 @@ public class MissionTests : SceneTest
         var colonel = GameObject.Find("marine_trooper_LOD0");
         FireAt(180);
         Assert.True(colonel.GetComponent<Animation>().IsPlaying("Dead_2"));
+        Run(4.1f);
+        Assert.Null(GameObject.Find("marine_trooper_LOD0"));
         Assert.Equal((0, true), (PlayerPrefs.GetInt("mission4"), Shown("levelcompletepanel")));
 
         Load(4, scene);
