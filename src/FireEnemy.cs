@@ -7,7 +7,7 @@ public class FireEnemy :MonoBehaviour{
 	/// Searches the whole hierarchy, root included, and returns the first exact name match, or
 	/// null.
 	/// </summary>
-	public static GameObject getfirigposition(GameObject obj){
+	public static GameObject getfiringposition(GameObject obj){
 		Transform[] arr=obj.transform.GetComponentsInChildren<Transform>();
 		foreach(Transform t in arr){
 			if(t.name=="Firingposition"){
@@ -18,10 +18,10 @@ public class FireEnemy :MonoBehaviour{
 		return null;
 	}
 
-	public static void bulletFire(GameObject muzzel,GameObject firpos)
+	public static void bulletFire(GameObject muzzle,GameObject firpos)
 	{
 	
-		Instantiate(muzzel,firpos.transform.position,firpos.transform.rotation);
+		Instantiate(muzzle,firpos.transform.position,firpos.transform.rotation);
 		Debug.DrawRay(firpos.transform.root.position,firpos.transform.root.forward*200,Color.red);
 
 	

@@ -6,50 +6,50 @@ using UnityEngine;
 /// </summary>
 public class fiinganimationevent : MonoBehaviour
 {
-   GameObject muzzel;
+   GameObject muzzle;
 
 
     void Start()
     {
         // The prefab is loaded from Resources by name, so it must stay under a Resources folder
         // with that name.
-        muzzel = Resources.Load("SniperMuzzleFire") as GameObject;
+        muzzle = Resources.Load("SniperMuzzleFire") as GameObject;
 
     }
 
     public void fireanimationevent()
     {
-        GameObject firePos = getfirigposition(gameObject);
+        GameObject firePos = getfiringposition(gameObject);
 
         if (firePos)
         {
 
-            bulletFire(muzzel, firePos);
+            bulletFire(muzzle, firePos);
         }
     }
 
     /// <summary>
     /// Searches the whole hierarchy, including obj itself, and returns the first match or null.
     /// </summary>
-    public GameObject getfirigposition(GameObject obj)
+    public GameObject getfiringposition(GameObject obj)
     {
-        Transform[] trnsfrmArr = obj.transform.GetComponentsInChildren<Transform>();
+        Transform[] transforms = obj.transform.GetComponentsInChildren<Transform>();
 
-        foreach (Transform children in trnsfrmArr)
+        foreach (Transform child in transforms)
         {
-            if (children.name == "Firingposition")
+            if (child.name == "Firingposition")
             {
-                return children.gameObject;
+                return child.gameObject;
             }
         }
 
         return null;
     }
 
-    public void bulletFire(GameObject muzzel,GameObject firpos)
+    public void bulletFire(GameObject muzzle,GameObject firpos)
     {
 
-        Instantiate(muzzel, firpos.transform.position ,firpos.transform.rotation);
+        Instantiate(muzzle, firpos.transform.position ,firpos.transform.rotation);
       
         //raycast fucntionallity
 

@@ -3,15 +3,15 @@ using UnityEngine;
 public class strikeforcefire : MonoBehaviour {
 
 	private GameObject firingposition;
-	private GameObject muzzel;
+	private GameObject muzzle;
 
 	// Use this for initialization
 	void Start () {
-			muzzel=Resources.Load("SniperMuzzleFire") as GameObject;
-			firingposition=getfirigposition(this.gameObject);
+			muzzle=Resources.Load("SniperMuzzleFire") as GameObject;
+			firingposition=getfiringposition(this.gameObject);
 	}
 
-	public GameObject getfirigposition(GameObject obj)
+	public GameObject getfiringposition(GameObject obj)
 	{
 		// GetComponentsInChildren includes the object itself; the first match by name wins, null
 		// if none.
@@ -26,9 +26,9 @@ public class strikeforcefire : MonoBehaviour {
 		return null;
 	}
 
-	public void bulletFire(GameObject muzzel,GameObject firpos)
+	public void bulletFire(GameObject muzzle,GameObject firpos)
 	{
-			GameObject muzzelFlash=(GameObject)Instantiate(muzzel,firpos.transform.position,firpos.transform.rotation);
+			Instantiate(muzzle,firpos.transform.position,firpos.transform.rotation);
 			// The ray starts two units below the firing point and follows the root's forward, not
 			// the muzzle's.
 			Debug.DrawRay(new Vector3(firpos.transform.position.x,firpos.transform.position.y-2,firpos.transform.position.z),firpos.transform.root.forward *200,Color.red);
@@ -49,6 +49,6 @@ public class strikeforcefire : MonoBehaviour {
 
 	public void Fire()
 	{
-		bulletFire(muzzel,firingposition);
+		bulletFire(muzzle,firingposition);
 	}
 }
