@@ -9,7 +9,7 @@ public class enemyscript : MonoBehaviour
 
 
     GameObject ai;
-    bool flag;
+    bool dead;
     public GameObject player;
 
 
@@ -41,27 +41,27 @@ public class enemyscript : MonoBehaviour
 
         // The children's rigidbodies and colliders are set to physics and solid contact so the
         // body falls as a ragdoll.
-        Rigidbody[] rigidbodays = gameObject.GetComponentsInChildren<Rigidbody>();
+        Rigidbody[] rigidbodies = gameObject.GetComponentsInChildren<Rigidbody>();
 
-        CapsuleCollider[] capsulecollider = gameObject.GetComponentsInChildren<CapsuleCollider>();
-        BoxCollider[] boxcolloder = gameObject.GetComponentsInChildren<BoxCollider>();
-        foreach (Rigidbody rigidbody in rigidbodays)
+        CapsuleCollider[] capsulecolliders = gameObject.GetComponentsInChildren<CapsuleCollider>();
+        BoxCollider[] boxcolliders = gameObject.GetComponentsInChildren<BoxCollider>();
+        foreach (Rigidbody rigidbody in rigidbodies)
         {
             rigidbody.isKinematic = false;
         }
-        foreach (CapsuleCollider cap in capsulecollider)
+        foreach (CapsuleCollider cap in capsulecolliders)
         {
             cap.isTrigger = false;
         }
-        foreach (BoxCollider box in boxcolloder)
+        foreach (BoxCollider box in boxcolliders)
         {
             box.isTrigger = false;
         }
 
-        // The flag keeps a repeated call from counting the same kill or running the death twice.
-        if (flag)
+        // A repeated call on a dead enemy counts no second kill and runs the death once.
+        if (dead)
             return;
-        flag = true;
+        dead = true;
         updateStatus();
         if (Application.loadedLevel >= 2)
         {
