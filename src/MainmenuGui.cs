@@ -133,21 +133,21 @@ public class MainmenuGui : MonoBehaviour
         }
         if (control.name == "missionselection")
         {
-            setsetting(mainpael, false);
-            setsetting(missionselectionpanel, true);
+            setPanelProperties(mainpael, false);
+            setPanelProperties(missionselectionpanel, true);
            
         }
         if (control.name == "backtomissionelection")
         {
-            setsetting(missionbriefpanel, false);
-            setsetting(missionselectionpanel, true);
+            setPanelProperties(missionbriefpanel, false);
+            setPanelProperties(missionselectionpanel, true);
         }
         if (control.name == "backtomenu")
         {
         
-                setsetting(missionselectionpanel, false);
-                setsetting(optionspanel, false); 
-                setsetting(mainpael, true);
+                setPanelProperties(missionselectionpanel, false);
+                setPanelProperties(optionspanel, false); 
+                setPanelProperties(mainpael, true);
             
         }
         if (control.name == "moregames")
@@ -156,8 +156,8 @@ public class MainmenuGui : MonoBehaviour
         }
         if (control.name == "options")
         {
-            setsetting(mainpael, false);
-            setsetting(optionspanel, true);
+            setPanelProperties(mainpael, false);
+            setPanelProperties(optionspanel, true);
         }
         if (control.name == "mission4")
         {
@@ -169,8 +169,8 @@ public class MainmenuGui : MonoBehaviour
             brif1.IsVisible = brif4.IsVisible = brif3.IsVisible = brif2.IsVisible = false;
             brif4.IsVisible = true;
             Gamemanager.currenelevel = 4;
-            setsetting(missionbriefpanel, true);
-            setsetting(missionselectionpanel, false);
+            setPanelProperties(missionbriefpanel, true);
+            setPanelProperties(missionselectionpanel, false);
         }
         if (control.name == "mission3")
         {
@@ -180,9 +180,9 @@ public class MainmenuGui : MonoBehaviour
             brif1.IsVisible = brif4.IsVisible = brif3.IsVisible = brif2.IsVisible = false;
             brif3.IsVisible = true;
             Gamemanager.currenelevel = 3;
-            setsetting(missionbriefpanel, true);
+            setPanelProperties(missionbriefpanel, true);
 
-            setsetting(missionselectionpanel, false);
+            setPanelProperties(missionselectionpanel, false);
         }
         if (control.name == "mission2")
         {
@@ -193,9 +193,9 @@ public class MainmenuGui : MonoBehaviour
             brif1.IsVisible = brif4.IsVisible = brif3.IsVisible = brif2.IsVisible = false;
             brif2.IsVisible = true;
             Gamemanager.currenelevel = 2;
-            setsetting(missionbriefpanel, true);
+            setPanelProperties(missionbriefpanel, true);
             
-            setsetting(missionselectionpanel, false);
+            setPanelProperties(missionselectionpanel, false);
         }
         if (control.name == "mission1")
         {
@@ -206,8 +206,8 @@ public class MainmenuGui : MonoBehaviour
             brif1.IsVisible = brif4.IsVisible = brif3.IsVisible = brif2.IsVisible = false;
             brif1.IsVisible = true;
             Gamemanager.currenelevel = 1;
-            setsetting(missionbriefpanel, true);
-            setsetting(missionselectionpanel, false);
+            setPanelProperties(missionbriefpanel, true);
+            setPanelProperties(missionselectionpanel, false);
         }
     }
 
@@ -215,10 +215,10 @@ public class MainmenuGui : MonoBehaviour
     /// Visibility and interactivity are switched together so a hidden panel cannot still take
     /// clicks.
     /// </summary>
-    void setsetting(dfPanel pnel, bool flag)
+    void setPanelProperties(dfPanel panel, bool value)
     {
-        pnel.IsVisible = flag;
-        pnel.IsInteractive = flag;
+        panel.IsVisible = value;
+        panel.IsInteractive = value;
     }
 
 

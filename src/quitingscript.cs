@@ -10,7 +10,7 @@ public class quitingscript : MonoBehaviour {
 	public dfPanel missionselectionpanel;
 	public dfPanel missionbriefpanel;
 	public dfPanel optionspanel; 
-	private dfPanel paneltoapear;
+	private dfPanel paneltoappear;
 	public dfPanel quitpanel;
 	public GameObject soundemitter;
 	public dfPanel restartconfirm;
@@ -67,13 +67,13 @@ public class quitingscript : MonoBehaviour {
 	{
 		if(control.name=="quitno")
 		{
-			setsetting(paneltoapear,true);
-			setsetting(quitpanel,false);
+			setPanelProperties(paneltoappear,true);
+			setPanelProperties(quitpanel,false);
 
 
 			// In a mission, going back to options or the briefing keeps time frozen and player input
 			// off; the menu always restarts time.
-			if(paneltoapear!=optionspanel && paneltoapear!=missionbriefpanel || Application.loadedLevel==0){
+			if(paneltoappear!=optionspanel && paneltoappear!=missionbriefpanel || Application.loadedLevel==0){
 
 			Time.timeScale=1;
 			if(Application.loadedLevel!=0)
@@ -108,41 +108,41 @@ public class quitingscript : MonoBehaviour {
 				// and main panel; if none is visible, the previous choice stays.
 				if(mainpael.IsVisible==true)
 				{
-					paneltoapear=mainpael;
+					paneltoappear=mainpael;
 				}
 
 				if(missionbriefpanel.IsVisible==true)
 				{
-				paneltoapear=missionbriefpanel;
+				paneltoappear=missionbriefpanel;
 				}
 				
 				if(Application.loadedLevel==0 && 
 				   missionselectionpanel.IsVisible==true)
 				{
-					paneltoapear=missionselectionpanel;
+					paneltoappear=missionselectionpanel;
 				}
 
 				if (optionspanel.IsVisible==true)
 				{
-					paneltoapear=optionspanel;
+					paneltoappear=optionspanel;
 				}
 				// Every panel that could be restored is hidden before the quit panel takes over.
-				setsetting(missionbriefpanel,false);
-				setsetting(mainpael,false);
-				setsetting(quitpanel,true);
-				setsetting(optionspanel,false);
+				setPanelProperties(missionbriefpanel,false);
+				setPanelProperties(mainpael,false);
+				setPanelProperties(quitpanel,true);
+				setPanelProperties(optionspanel,false);
 
 				if(Application.loadedLevel==0)
 				{
-					setsetting(missionselectionpanel,false);
+					setPanelProperties(missionselectionpanel,false);
 				}
 
 				else
 				{
-					setsetting(restartconfirm,false);
-					setsetting(mainmenuconfirm,false);
-					setsetting(gameoverpanel,false);
-					setsetting(levelcompleepanel,false);
+					setPanelProperties(restartconfirm,false);
+					setPanelProperties(mainmenuconfirm,false);
+					setPanelProperties(gameoverpanel,false);
+					setPanelProperties(levelcompleepanel,false);
 					}
 			}//losding screen end here
 		}//keydown if end here
@@ -151,9 +151,9 @@ public class quitingscript : MonoBehaviour {
 	/// <summary>
 	/// Visibility and interactivity always change together, so a hidden panel takes no clicks.
 	/// </summary>
-	private void setsetting(dfPanel pnel,bool flag)
+	private void setPanelProperties(dfPanel panel,bool value)
 	{
-		pnel.IsVisible=flag;
-		pnel.IsInteractive=flag;
+		panel.IsVisible=value;
+		panel.IsInteractive=value;
 	}
 }
