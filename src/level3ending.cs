@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class level3ending : MonoBehaviour
 {
-    bool flag;
+    bool teamleft;
 
     void OnTriggerEnter(Collider obj)
     {
@@ -27,7 +27,7 @@ public class level3ending : MonoBehaviour
 
         if (obj.transform.tag == "striketeam")
         {
-            flag = true;
+            teamleft = true;
 
 
         }

@@ -42,7 +42,7 @@ public class levelGUIcontroller : MonoBehaviour
 
             Time.timeScale = 1;
             FindObjectOfType<FPSInputController>().enabled = true;
-            flag = true;
+            running = true;
         }
 		if(control.name == "pause")
 		{
@@ -53,7 +53,7 @@ public class levelGUIcontroller : MonoBehaviour
             FindObjectOfType<FPSInputController>().enabled = false;
             setPanelProperties(mainpanel, false);
             setPanelProperties(pausepanel, true);
-            flag = false;
+            running = false;
             
             
 		}
@@ -63,7 +63,7 @@ public class levelGUIcontroller : MonoBehaviour
             FindObjectOfType<FPSInputController>().enabled = true;
             setPanelProperties(mainpanel, true);
             setPanelProperties(pausepanel, false);
-            flag = true;
+            running = true;
 		}
 		if(control.name == "restart")
 		{
@@ -110,7 +110,7 @@ public class levelGUIcontroller : MonoBehaviour
             loadSceneNumber = 0;
             StartCoroutine(loading());
             loadingbar.IsVisible = true;
-            flag = true;
+            running = true;
             
         }
 		if(control.name == "nextlevel")
@@ -196,7 +196,7 @@ public class levelGUIcontroller : MonoBehaviour
             }
     }
 
-    bool flag;
+    bool running;
 
     IEnumerator load_done()
     {

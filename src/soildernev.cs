@@ -8,8 +8,8 @@ public class soildernev : MonoBehaviour {
 	public GameObject[] petrolPoints;
 	private int petrolPointIndex;
 	NavMeshAgent meshAgent;
-	private bool w8forsecond;
-	float w8seconds;
+	private bool waitingForSeconds;
+	float waitedSeconds;
 	public AnimationClip walk;
 	public AnimationClip idle;
 	// Use this for initialization
@@ -28,11 +28,11 @@ public class soildernev : MonoBehaviour {
 		{
 			GetComponent<Animation>().clip=idle;
 			animation.Play();
-			w8seconds+=Time.deltaTime;
+			waitedSeconds+=Time.deltaTime;
 
-			if(w8seconds>5)
+			if(waitedSeconds>5)
 			{
-				w8seconds=0;
+				waitedSeconds=0;
 				petrolPointIndex++;
 				if(petrolPointIndex>=petrolPoints.Length)
 				{

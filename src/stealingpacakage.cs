@@ -13,14 +13,14 @@ public class stealingpacakage : MonoBehaviour {
 	public float stealingtime;
 	public GameObject s1;
 	public GameObject s2;
-	private Vector3 s1p;
-	private Vector3 s2p;
+	private Vector3 s1position;
+	private Vector3 s2position;
 	public GameObject[] newenemies;
 	public GameObject[] newpositions;
 	public dfButton btn1;
 	public dfButton btn2;
 	private float timer1, timer2;
-	private bool check1, check2;
+	private bool drop1pending, drop2pending;
 	void OnTriggerEnter(Collider obj)
 	{
 		// Each flag lets a member be taken only once; only sforce2 adds five to the enemy total.
@@ -32,10 +32,10 @@ public class stealingpacakage : MonoBehaviour {
 			btn2.GetComponent<dfFollowObject>().enabled=false;
 			Destroy(obj.gameObject);
 			// The position is stored now because the drop happens later in Update.
-			s2p=steam2.transform.position;
+			s2position=steam2.transform.position;
 			flag2=true;
-			check2=true;
-			enableAlla();
+			drop2pending=true;
+			enableAll();
 		}
 
 
@@ -45,13 +45,13 @@ public class stealingpacakage : MonoBehaviour {
 			btn1.GetComponent<dfFollowObject>().enabled=false;
 			Destroy(obj.gameObject);
 			flag1=true;
-			s1p=steam1.transform.position;
-			enableAlla();
-			check1=true;
+			s1position=steam1.transform.position;
+			enableAll();
+			drop1pending=true;
 		}
 	}
 
-	private void enableAlla()
+	private void enableAll()
 	{
 		// newpositions is read by the same index, so it needs at least newenemies.Length entries.
 		for(int i=0;i<newenemies.Length;i++)
@@ -67,30 +67,30 @@ public class stealingpacakage : MonoBehaviour {
 	void Update()
 	{
 		// Each package drops stealingtime after its own theft, once.
-		if(check1)
+		if(drop1pending)
 		{
 			timer1+=Time.deltaTime;
 				if(timer1>=stealingtime)
 				{
-					GameObject s1pointdrop=Instantiate(s1,s1p,Quaternion.identity)as GameObject;
+					GameObject s1pointdrop=Instantiate(s1,s1position,Quaternion.identity)as GameObject;
 					// The dropped prefab needs a child named pointer for the button to follow
 					// again.
 					btn1.GetComponent<dfFollowObject>().attach=s1pointdrop.transform.FindChild("pointer").gameObject;
 					btn1.GetComponent<dfFollowObject>().GetComponent<dfButton>().IsVisible=true;
 					btn1.GetComponent<dfFollowObject>().enabled=true;
-					check1=false;
+					drop1pending=false;
 				}
 		}
-		if(check2)
+		if(drop2pending)
 		{
 			timer2+=Time.deltaTime;
 				if(timer2>=stealingtime)
 				{
-					GameObject s2pointdrop=Instantiate(s2,s2p,Quaternion.identity)as GameObject;
+					GameObject s2pointdrop=Instantiate(s2,s2position,Quaternion.identity)as GameObject;
 					btn2.GetComponent<dfFollowObject>().attach=s2pointdrop.transform.FindChild("pointer").gameObject;
 					btn2.GetComponent<dfFollowObject>().GetComponent<dfButton>().IsVisible=true;
 					btn2.GetComponent<dfFollowObject>().enabled=true;
-					check2=false;
+					drop2pending=false;
 				}
 		}
 		

@@ -5,25 +5,25 @@ public class tweenscript : MonoBehaviour {
 	/// <summary>
 	/// Keeps Tweens[0] on hover and Tweens[1] on leave alternating, each once per pass.
 	/// </summary>
-	bool flag;
+	bool hovered;
 	public void OnClick(dfControl control,dfMouseEventArgs mouseEvent)
 	{
 		Debug.Log("Click");
 	}
 	public void OnMouseHover(dfControl control,dfMouseEventArgs mouseEvent)
 	{
-		if(control.name=="tweenbutton" && !flag)
+		if(control.name=="tweenbutton" && !hovered)
 		{
 			control.GetComponent<dfTweenGroup>().Tweens[0].Play();
-			flag=true;
+			hovered=true;
 		}
 	}
 	public void OnMouseLeave(dfControl control,dfMouseEventArgs mouseEvent)
 	{
-		if(control.name=="tweenbutton" && flag)
+		if(control.name=="tweenbutton" && hovered)
 		{
 			control.GetComponent<dfTweenGroup>().Tweens[1].Play();
-			flag=false;
+			hovered=false;
 		}
 	}
 }
