@@ -19,7 +19,7 @@ foreach (string name in new[] { "mission2", "mission3", "mission4" })
 Tap("missionselection");
 Console.WriteLine($"Mission list shown: {Scenes.Get<dfPanel>("missionlist").IsVisible}, menu shown: {Scenes.Get<dfPanel>("mainpanel").IsVisible}");
 Tap("mission1");
-Console.WriteLine($"Brief of mission {Gamemanager.currenelevel}: picture 1 shown {Scenes.Get<dfControl>("pic1").IsVisible}, brief 1 shown {Scenes.Get<dfControl>("brif1").IsVisible}, picture 2 shown {Scenes.Get<dfControl>("pic2").IsVisible}");
+Console.WriteLine($"Brief of mission {Gamemanager.currentlevel}: picture 1 shown {Scenes.Get<dfControl>("pic1").IsVisible}, brief 1 shown {Scenes.Get<dfControl>("brif1").IsVisible}, picture 2 shown {Scenes.Get<dfControl>("pic2").IsVisible}");
 Tap("playmainmenu");
 string shown = "";
 for (int frame = 0; frame < 100 && Application.loadedLevel == 0; frame++)

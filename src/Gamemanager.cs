@@ -7,13 +7,13 @@ using UnityEngine;
 public class Gamemanager : MonoBehaviour
 {
     public static float soundlevel = 1;
-    public static int currenelevel;
+    public static int currentlevel;
     public static bool LEVELCOMPLETE, gameover;
-    public static int enemynemyKilled, totalenemyinlevel, TotalEnemyKilled;
+    public static int enemyKilled, totalenemyinlevel, TotalEnemyKilled;
 
     void Start()
     {
-        enemynemyKilled = 0;
+        enemyKilled = 0;
         totalenemyinlevel = GameObject.FindGameObjectsWithTag("Enemy").Length;
     }
 }

@@ -126,7 +126,7 @@ public class MainmenuGui : MonoBehaviour
             missionbriefpanel.IsInteractive = false;
           
            
-            // The scene index loaded is Gamemanager.currenelevel, so a mission button must have
+            // The scene index loaded is Gamemanager.currentlevel, so a mission button must have
             // set it before play is clicked.
             StartCoroutine(loading());
 
@@ -168,7 +168,7 @@ public class MainmenuGui : MonoBehaviour
 
             brif1.IsVisible = brif4.IsVisible = brif3.IsVisible = brif2.IsVisible = false;
             brif4.IsVisible = true;
-            Gamemanager.currenelevel = 4;
+            Gamemanager.currentlevel = 4;
             setPanelProperties(missionbriefpanel, true);
             setPanelProperties(missionselectionpanel, false);
         }
@@ -179,7 +179,7 @@ public class MainmenuGui : MonoBehaviour
 
             brif1.IsVisible = brif4.IsVisible = brif3.IsVisible = brif2.IsVisible = false;
             brif3.IsVisible = true;
-            Gamemanager.currenelevel = 3;
+            Gamemanager.currentlevel = 3;
             setPanelProperties(missionbriefpanel, true);
 
             setPanelProperties(missionselectionpanel, false);
@@ -192,7 +192,7 @@ public class MainmenuGui : MonoBehaviour
 
             brif1.IsVisible = brif4.IsVisible = brif3.IsVisible = brif2.IsVisible = false;
             brif2.IsVisible = true;
-            Gamemanager.currenelevel = 2;
+            Gamemanager.currentlevel = 2;
             setPanelProperties(missionbriefpanel, true);
             
             setPanelProperties(missionselectionpanel, false);
@@ -205,7 +205,7 @@ public class MainmenuGui : MonoBehaviour
 
             brif1.IsVisible = brif4.IsVisible = brif3.IsVisible = brif2.IsVisible = false;
             brif1.IsVisible = true;
-            Gamemanager.currenelevel = 1;
+            Gamemanager.currentlevel = 1;
             setPanelProperties(missionbriefpanel, true);
             setPanelProperties(missionselectionpanel, false);
         }
@@ -229,7 +229,7 @@ public class MainmenuGui : MonoBehaviour
     {
 
 
-        async = Application.LoadLevelAsync(Gamemanager.currenelevel);
+        async = Application.LoadLevelAsync(Gamemanager.currentlevel);
         // Activation is held back so the bar can reach 100% before the scene switches; Update
         // releases it.
         async.allowSceneActivation = false;

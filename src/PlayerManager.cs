@@ -78,7 +78,7 @@ public class PlayerManager : MonoBehaviour
             gameOver();
         }
 
-        if(Gamemanager.enemynemyKilled>=Gamemanager.totalenemyinlevel && !Gamemanager.LEVELCOMPLETE)
+        if(Gamemanager.enemyKilled>=Gamemanager.totalenemyinlevel && !Gamemanager.LEVELCOMPLETE)
         {
                 MissionComplete();
             
@@ -89,7 +89,7 @@ public class PlayerManager : MonoBehaviour
         // whose death calls MissionComplete.
         if(Application.loadedLevel==4&&!levelcomplete)
         {
-            if(Gamemanager.enemynemyKilled>=Gamemanager.totalenemyinlevel)
+            if(Gamemanager.enemyKilled>=Gamemanager.totalenemyinlevel)
             {
                 colonel.SetActive(true);
                 levelcomplete = true;

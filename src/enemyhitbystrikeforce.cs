@@ -32,10 +32,10 @@ public class enemyhitbystrikeforce : MonoBehaviour
     void updateStatus()
     {
         Gamemanager.TotalEnemyKilled++;
-        Gamemanager.enemynemyKilled++;
-        GameObject.FindWithTag("enemykilled").GetComponent<dfLabel>().Text = Gamemanager.enemynemyKilled + "/" + Gamemanager.totalenemyinlevel; 
+        Gamemanager.enemyKilled++;
+        GameObject.FindWithTag("enemykilled").GetComponent<dfLabel>().Text = Gamemanager.enemyKilled + "/" + Gamemanager.totalenemyinlevel; 
         // In scene 1 the last kill loads the next scene at once.
-        if (Gamemanager.enemynemyKilled>=Gamemanager.totalenemyinlevel&&Application.loadedLevel==1)
+        if (Gamemanager.enemyKilled>=Gamemanager.totalenemyinlevel&&Application.loadedLevel==1)
         {
                 Application.LoadLevel(Application.loadedLevel + 1);
         }

@@ -135,7 +135,7 @@ public class enemyscript : MonoBehaviour
     void updateStatus()
     {
         Gamemanager.TotalEnemyKilled++;
-        Gamemanager.enemynemyKilled++;
-        GameObject.FindWithTag("enemykilled").GetComponent<dfLabel>().Text = Gamemanager.enemynemyKilled + "/" + Gamemanager.totalenemyinlevel;
+        Gamemanager.enemyKilled++;
+        GameObject.FindWithTag("enemykilled").GetComponent<dfLabel>().Text = Gamemanager.enemyKilled + "/" + Gamemanager.totalenemyinlevel;
     }
 }

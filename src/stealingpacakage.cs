@@ -27,7 +27,7 @@ public class stealingpacakage : MonoBehaviour {
 		if(obj.name=="sforce2"&&!flag2)
 		{
 			Gamemanager.totalenemyinlevel+=5;
-			GameObject.FindWithTag("enemykilled").GetComponent<dfLabel>().Text=Gamemanager.enemynemyKilled+"/"+Gamemanager.totalenemyinlevel;
+			GameObject.FindWithTag("enemykilled").GetComponent<dfLabel>().Text=Gamemanager.enemyKilled+"/"+Gamemanager.totalenemyinlevel;
 			btn2.GetComponent<dfFollowObject>().GetComponent<dfButton>().IsVisible=false;
 			btn2.GetComponent<dfFollowObject>().enabled=false;
 			Destroy(obj.gameObject);

@@ -58,7 +58,7 @@ public class MenuTests : SceneTest
         Load(0);
         Tap("missionselection");
         Tap("mission" + mission);
-        Assert.Equal(mission, Gamemanager.currenelevel);
+        Assert.Equal(mission, Gamemanager.currentlevel);
         Assert.True(Shown("briefpanel"));
         Assert.False(Shown("missionlist"));
         foreach (int i in new[] { 1, 2, 3, 4 })

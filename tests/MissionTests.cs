@@ -163,7 +163,7 @@ public class MissionTests : SceneTest
         Assert.Null(soldier.GetComponent<NavMeshAgent>());
         Assert.False(soldier.GetComponentsInChildren<Rigidbody>()[0].isKinematic);
         Assert.NotNull(GameObject.Find("Blood(Clone)"));
-        Assert.Equal(0, Gamemanager.enemynemyKilled);
+        Assert.Equal(0, Gamemanager.enemyKilled);
     }
 
     [Theory]
